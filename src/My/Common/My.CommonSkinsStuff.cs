@@ -7,7 +7,7 @@ using System.Xml;
 using System.Windows.Forms;
 using My.Common;
 
-namespace My.Common
+namespace My.Common.MediaPortalSkin
 {
     /// <summary>
     /// Reads a skin folder's window files and the embedded list of popular links, and offers the
@@ -151,7 +151,7 @@ namespace My.Common
                                     SkinFile sf = new SkinFile();
                                     // The name is the file name without ".xml", e.g.
                                     // "C:\Skins\Blue\myvideo.xml" gives "myvideo".
-                                    sf.Name = f.Remove(0, f.LastIndexOf(@"\") + 1).Replace(".xml", "");
+                                    sf.Name = Path.GetFileName(f).Replace(".xml", "");
                                     sf.Id = Convert.ToInt32(node.InnerText);
                                     if (sf.Id >= 0)
                                         _skinFiles.Add(sf);
@@ -376,6 +376,30 @@ namespace My.Common
             {
                 return _skinLinks;
             }
+        }
+    }
+}
+
+namespace My.Common.MediaPortalSkin
+{
+    /// <summary>
+    /// A skin with all its windows and links, and the sound files of its Sounds folder.
+    /// </summary>
+    class Skin : MediaPortalSkin
+    {
+        private readonly List<String> _skinSounds = new List<String>();
+
+        public Skin(String skinName, String skinsPath, String cachesPath)
+            : base(skinName, skinsPath, cachesPath, false)
+        {
+            if (Directory.Exists(SoundsPath))
+                foreach (String f in Directory.GetFiles(SoundsPath))
+                    _skinSounds.Add(Path.GetFileName(f));
+        }
+
+        public List<String> SkinSounds
+        {
+            get { return _skinSounds; }
         }
     }
 }

@@ -11,7 +11,6 @@ using System.IO;
 using System.Text;
 
 using MediaPortal.Profile;
-using MediaPortal.Services;
 using MediaPortal.Configuration;
 
 namespace ProcessPlugins.ShortCuter
