@@ -3,9 +3,10 @@
 // combination such as "Ctrl+Shift+F1" is pressed through user32's keybd_event on the window's
 // thread, "#name=value" sets a GUI property. At the end of input the plugins are stopped.
 // "MediaPortal.exe PLUGIN.exe --setup CLASS" calls ShowPlugin() of that ISetupForm class, as
-// MediaPortal's configuration program does.
+// MediaPortal's configuration program does, and presses the key lines of standard input there.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -21,19 +22,22 @@ namespace MediaPortal
         [DllImport("user32.dll")]
         private static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, UIntPtr dwExtraInfo);
 
+        private static readonly List<IPlugin> plugins = new List<IPlugin>();
+
         [STAThread]
         private static void Main(string[] args)
         {
             Assembly plugin = Assembly.LoadFrom(args[0]);
+            Thread reader = new Thread(ReadInput) { IsBackground = true };
             if (args.Length > 2 && args[1] == "--setup")
             {
+                reader.Start();
                 ((ISetupForm)Activator.CreateInstance(plugin.GetType(args[2], true))).ShowPlugin();
                 return;
             }
 
             Form form = new Form { Text = "MediaPortal" };
             GUIGraphicsContext.form = form;
-            List<IPlugin> plugins = new List<IPlugin>();
             form.Shown += delegate
             {
                 GUIWindowManager.ActivateWindow(35, "", false);
@@ -44,24 +48,36 @@ namespace MediaPortal
                         plugins.Add(p);
                         p.Start();
                     }
-                new Thread(delegate ()
-                {
-                    string line;
-                    while ((line = Console.ReadLine()) != null)
-                    {
-                        string input = line.Trim();
-                        if (input.Length > 0)
-                            form.Invoke((MethodInvoker)delegate { Handle(input); });
-                    }
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        foreach (IPlugin p in plugins)
-                            p.Stop();
-                        form.Close();
-                    });
-                }) { IsBackground = true }.Start();
+                reader.Start();
             };
             Application.Run(form);
+        }
+
+        private static void ReadInput()
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string input = line.Trim();
+                if (input.Length > 0)
+                    OnWindowThread(delegate { Handle(input); });
+            }
+            if (GUIGraphicsContext.form != null)
+                OnWindowThread(delegate
+                {
+                    foreach (IPlugin p in plugins)
+                        p.Stop();
+                    GUIGraphicsContext.form.Close();
+                });
+        }
+
+        /// <summary>Runs the action on the thread of the open windows, once one is open.</summary>
+        private static void OnWindowThread(MethodInvoker action)
+        {
+            Form form;
+            while ((form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.IsHandleCreated)) == null)
+                Thread.Sleep(100);
+            form.Invoke(action);
         }
 
         private static void Handle(string input)

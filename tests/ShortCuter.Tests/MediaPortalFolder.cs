@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 namespace ShortCuter.Tests
 {
@@ -32,6 +33,13 @@ namespace ShortCuter.Tests
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
             return path;
+        }
+
+        /// <summary>Writes Config/ShortCuter.xml in the current format with these items.</summary>
+        public string WriteShortCuts(string general, params string[] items)
+        {
+            return Write("Config/ShortCuter.xml", "<ShortCuter><General>" + general + "</General><Items>" +
+                String.Concat(items.Select(x => "<Item><Caption>C</Caption>" + x + "</Item>")) + "</Items></ShortCuter>");
         }
 
         public void Dispose()

@@ -9,19 +9,14 @@ namespace ShortCuter.Tests
 {
     public class ShortCutsTests
     {
-        private static string Item(string inner)
-        {
-            return "<Item><Caption>C</Caption>" + inner + "</Item>";
-        }
-
         [Fact]
         public void LoadsCurrentFormatAndSkipsInvalidItems()
         {
             using (MediaPortalFolder mp = new MediaPortalFolder())
             {
-                string file = mp.Write("Config/ShortCuter.xml", "<ShortCuter><General><ForcingCapsLock>On</ForcingCapsLock><ForcingNumLock>Off</ForcingNumLock></General><Items>" +
-                    Item("<Key>F5</Key><Ctrl>1</Ctrl><Alt>1</Alt><Shift>0</Shift><WindowID>6</WindowID><LoadParameter>p</LoadParameter><Return>1</Return><SoundEffect>back.wav</SoundEffect>") +
-                    Item("<Key>ShiftKey</Key><WindowID>1</WindowID>") + Item("<Key>F6</Key><WindowID>-1</WindowID>") + "</Items></ShortCuter>");
+                string file = mp.WriteShortCuts("<ForcingCapsLock>On</ForcingCapsLock><ForcingNumLock>Off</ForcingNumLock>",
+                    "<Key>F5</Key><Ctrl>1</Ctrl><Alt>1</Alt><Shift>0</Shift><WindowID>6</WindowID><LoadParameter>p</LoadParameter><Return>1</Return><SoundEffect>back.wav</SoundEffect>",
+                    "<Key>ShiftKey</Key><WindowID>1</WindowID>", "<Key>F6</Key><WindowID>-1</WindowID>");
 
                 ShortCuts shortCuts = new ShortCuts(file, false);
 
@@ -39,8 +34,8 @@ namespace ShortCuter.Tests
         {
             using (MediaPortalFolder mp = new MediaPortalFolder())
             {
-                string file = mp.Write("Config/ShortCuter.xml", "<ShortCuter><General><ResetCapsLock>1</ResetCapsLock><ResetNumLock>0</ResetNumLock></General><Items>" +
-                    Item("<Key>F1</Key><Hyperlink>501</Hyperlink><HyperlinkParameter>q</HyperlinkParameter>") + "</Items></ShortCuter>");
+                string file = mp.WriteShortCuts("<ResetCapsLock>1</ResetCapsLock><ResetNumLock>0</ResetNumLock>",
+                    "<Key>F1</Key><Hyperlink>501</Hyperlink><HyperlinkParameter>q</HyperlinkParameter>");
 
                 ShortCuts shortCuts = new ShortCuts(file, false);
 
@@ -93,7 +88,7 @@ namespace ShortCuter.Tests
         {
             using (MediaPortalFolder mp = new MediaPortalFolder())
             {
-                string file = mp.Write("Config/ShortCuter.xml", "<ShortCuter><Items>" + Item("<Key>F2</Key><WindowID>1</WindowID>") + "</Items></ShortCuter>");
+                string file = mp.WriteShortCuts("", "<Key>F2</Key><WindowID>1</WindowID>");
                 string before = File.ReadAllText(file);
                 ShortCuts shortCuts = new ShortCuts(file, false);
                 shortCuts.Items[0].Alt = true;
