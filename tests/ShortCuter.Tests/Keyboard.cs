@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -16,10 +17,30 @@ namespace ShortCuter.Tests
         [DllImport("user32.dll")]
         private static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, UIntPtr dwExtraInfo);
 
-        public static void Press(Keys key)
+        /// <summary>Presses the keys in order, e.g. ControlKey then F1, and releases them in reverse.</summary>
+        public static void Press(params Keys[] keys)
         {
-            keybd_event((byte)key, 0, 0, UIntPtr.Zero);
-            keybd_event((byte)key, 0, 2, UIntPtr.Zero);
+            foreach (Keys key in keys)
+                keybd_event((byte)key, 0, 0, UIntPtr.Zero);
+            for (int i = keys.Length - 1; i >= 0; i--)
+                keybd_event((byte)keys[i], 0, 2, UIntPtr.Zero);
+        }
+
+        /// <summary>What the action prints, which includes every call the MediaPortal stand-in gets.</summary>
+        public static string Output(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
         }
 
         /// <summary>Runs the test with a hook that records "+key" and "-key" it is handed.</summary>
