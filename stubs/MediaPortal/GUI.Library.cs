@@ -28,13 +28,8 @@ namespace MediaPortal.GUI.Library
     [AttributeUsage(AttributeTargets.Class)]
     public class PluginIconsAttribute : Attribute
     {
-        public readonly string ActivatedResourceName;
-        public readonly string DeactivatedResourceName;
-
         public PluginIconsAttribute(string activatedResourceName, string deactivatedResourceName)
         {
-            ActivatedResourceName = activatedResourceName;
-            DeactivatedResourceName = deactivatedResourceName;
         }
     }
 
@@ -87,22 +82,16 @@ namespace MediaPortal.GUI.Library
         }
 
         public MessageType Message;
-        public int TargetWindowId;
         public int SenderControlId;
         public int TargetControlId;
         public int Param1;
-        public int Param2;
-        public object Object;
 
         public GUIMessage(MessageType message, int targetWindowId, int senderId, int controlId, int param1, int param2, object obj)
         {
             Message = message;
-            TargetWindowId = targetWindowId;
             SenderControlId = senderId;
             TargetControlId = controlId;
             Param1 = param1;
-            Param2 = param2;
-            Object = obj;
         }
     }
 

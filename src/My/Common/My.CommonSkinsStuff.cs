@@ -378,10 +378,7 @@ namespace My.Common.MediaPortalSkin
             }
         }
     }
-}
 
-namespace My.Common.MediaPortalSkin
-{
     /// <summary>
     /// A skin with all its windows and links, and the sound files of its Sounds folder.
     /// </summary>
