@@ -96,7 +96,7 @@ namespace MediaPortal
             if ((keyData & Keys.Control) != 0) keys.Add(Keys.ControlKey);
             if ((keyData & Keys.Alt) != 0) keys.Add(Keys.Menu);
             if ((keyData & Keys.Shift) != 0) keys.Add(Keys.ShiftKey);
-            keys.Add(keyData & Keys.KeyCode);
+            if ((keyData & Keys.KeyCode) != Keys.None) keys.Add(keyData & Keys.KeyCode);
             foreach (Keys key in keys)
                 keybd_event((byte)key, 0, 0, UIntPtr.Zero);
             keys.Reverse();

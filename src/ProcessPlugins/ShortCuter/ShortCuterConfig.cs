@@ -740,7 +740,7 @@ namespace ProcessPlugins.ShortCuter
       //
       if((shortCutsDataGridView.CurrentRow != null) && (shortCutsDataGridView.RowCount > 0) && (skinFilesListBox.SelectedIndex >= 0))
       {
-        shortCutsDataGridView.Rows[shortCutsDataGridView.CurrentRow.Index].Cells[5].Value = mySkin.SkinFiles[skinFilesListBox.SelectedIndex].Id.ToString();
+        shortCutsDataGridView.Rows[shortCutsDataGridView.CurrentRow.Index].Cells[5].Value = mySkin.SkinFiles[skinFilesListBox.SelectedIndex].Id;
         // A skin file carries no load parameter, so any parameter left over from an earlier link
         // is cleared.
         shortCutsDataGridView.Rows[shortCutsDataGridView.CurrentRow.Index].Cells[6].Value = "";
@@ -782,7 +782,7 @@ namespace ProcessPlugins.ShortCuter
 
       if((shortCutsDataGridView.CurrentRow != null) && (shortCutsDataGridView.RowCount > 0) && (index >= 0))
       {
-        shortCutsDataGridView.Rows[shortCutsDataGridView.CurrentRow.Index].Cells[5].Value = mySkin.SkinLinks[index].WindowID.ToString();
+        shortCutsDataGridView.Rows[shortCutsDataGridView.CurrentRow.Index].Cells[5].Value = mySkin.SkinLinks[index].WindowID;
         shortCutsDataGridView.Rows[shortCutsDataGridView.CurrentRow.Index].Cells[6].Value = mySkin.SkinLinks[index].LoadParameter;
 
         forceCell = true;

@@ -606,7 +606,7 @@ namespace ProcessPlugins.ShortCuter
             if (shortCutsDataGridView.CurrentRow != null && shortCutsDataGridView.RowCount > 0 && skinFilesListBox.SelectedIndex >= 0)
             {
                 int index = shortCutsDataGridView.CurrentRow.Index;
-                shortCutsDataGridView.Rows[index].Cells[5].Value = mySkin.SkinFiles[skinFilesListBox.SelectedIndex].Id.ToString();
+                shortCutsDataGridView.Rows[index].Cells[5].Value = mySkin.SkinFiles[skinFilesListBox.SelectedIndex].Id;
                 shortCutsDataGridView.Rows[index].Cells[6].Value = "";
                 // forceCell stops ShowLinkItem from re-searching and changing the selection the
                 // user just double-clicked while the cell moves to Window ID.
@@ -642,7 +642,7 @@ namespace ProcessPlugins.ShortCuter
             if (shortCutsDataGridView.CurrentRow != null && shortCutsDataGridView.RowCount > 0 && index >= 0)
             {
                 int i = shortCutsDataGridView.CurrentRow.Index;
-                shortCutsDataGridView.Rows[i].Cells[5].Value = mySkin.SkinLinks[index].WindowID.ToString();
+                shortCutsDataGridView.Rows[i].Cells[5].Value = mySkin.SkinLinks[index].WindowID;
                 shortCutsDataGridView.Rows[i].Cells[6].Value = mySkin.SkinLinks[index].LoadParameter;
                 forceCell = true;
                 shortCutsDataGridView.CurrentCell = shortCutsDataGridView[5, i];
