@@ -394,6 +394,7 @@ namespace My.Common {
 			Rectangle r1 = new System.Drawing.Rectangle(0, 0, this.Width, this.Height);
 			System.Drawing.Drawing2D.LinearGradientBrush br1 = new System.Drawing.Drawing2D.LinearGradientBrush(r1, System.Drawing.Color.FromArgb(96,155,173), System.Drawing.Color.FromArgb(245,251,251), LinearGradientMode.ForwardDiagonal);
 			g.FillRectangle(br1, r1);
+			br1.Dispose();
 			//bandeau bleu
 			Rectangle r2 = new System.Drawing.Rectangle(-1, -1, this.Width+1, 36);
 			br1 = new System.Drawing.Drawing2D.LinearGradientBrush(r2, System.Drawing.Color.Navy, System.Drawing.Color.MediumTurquoise, LinearGradientMode.ForwardDiagonal);
@@ -404,6 +405,8 @@ namespace My.Common {
 			gp.AddArc(r2.X + r2.Width - 40, r2.Y + r2.Height - 20, 40, 20, 0, 90);
 			gp.AddArc(r2.X, r2.Y + r2.Height - 20, 40, 20, 90, 90);
 			g.FillPath(br1, gp);
+			br1.Dispose();
+			gp.Dispose();
 			// The separator above the links row appears only when the links row is visible.
 			if(this.internetPictureBox.Visible) {
 				Pen p = new Pen(System.Drawing.Color.DarkBlue);
@@ -499,6 +502,7 @@ namespace My.Common {
 			}
 			// Blocks the caller until the OK image is clicked.
 			myVersionInfo.ShowDialog();
+			myVersionInfo.Dispose();
 		}
 
 		#endregion

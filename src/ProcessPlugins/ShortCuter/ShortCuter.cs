@@ -23,7 +23,7 @@ namespace ProcessPlugins.ShortCuter
 
         private ShortCuts myShortCuts;
 
-        private int lastWindowID;
+        private int lastWindowID = InvalidWindowID;
         private String lastLoadParameter;
 
         static ShortCuter()

@@ -513,8 +513,6 @@ namespace ProcessPlugins.ShortCuter
         {
           case Keys.Back:
             break;
-          case Keys.Delete:
-            break;
           default:
             e.Handled = true;
             break;
@@ -871,6 +869,7 @@ namespace ProcessPlugins.ShortCuter
       // showing the current object.
       ShortCuterConfig shortCuterConfig = new ShortCuterConfig();
       shortCuterConfig.ShowDialog();
+      shortCuterConfig.Dispose();
     }
 
     /// <summary>

@@ -457,8 +457,8 @@ namespace ProcessPlugins.ShortCuter
         }
 
         /// <summary>
-        /// Only digits, plus characters whose codes equal Keys.Back or Keys.Delete, reach the
-        /// Window ID cell; everything else is marked handled and dropped.
+        /// Only digits and Backspace reach the Window ID cell; everything else is marked handled
+        /// and dropped.
         /// </summary>
         private void idTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -467,7 +467,6 @@ namespace ProcessPlugins.ShortCuter
                 switch ((Keys)e.KeyChar)
                 {
                     case Keys.Back:
-                    case Keys.Delete:
                         break;
 
                     default:
@@ -757,7 +756,8 @@ namespace ProcessPlugins.ShortCuter
         /// </summary>
         public void ShowPlugin()
         {
-            new ShortCuterForm().ShowDialog();
+            using (ShortCuterForm shortCuterForm = new ShortCuterForm())
+                shortCuterForm.ShowDialog();
         }
 
         public bool CanEnable()
