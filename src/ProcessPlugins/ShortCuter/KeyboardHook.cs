@@ -45,10 +45,10 @@ namespace ProcessPlugins.ShortCuter
         static extern IntPtr SetWindowsHookEx(int idHook, HookProc callback, IntPtr hInstance, uint threadId);
 
         [DllImport("user32.dll")]
-        static extern bool UnhookWindowsHookEx(IntPtr hInstance);
+        static extern bool UnhookWindowsHookEx(IntPtr hHook);
 
         [DllImport("user32.dll")]
-        static extern int CallNextHookEx(IntPtr idHook, int nCode, int wParam, ref HookStruct lParam);
+        static extern int CallNextHookEx(IntPtr hHook, int nCode, int wParam, ref HookStruct lParam);
 
         [DllImport("kernel32.dll")]
         static extern IntPtr LoadLibrary(String lpFileName);

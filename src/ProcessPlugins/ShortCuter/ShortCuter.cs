@@ -51,8 +51,8 @@ namespace ProcessPlugins.ShortCuter
             {
                 try
                 {
-                    RawInputHook rirki = new RawInputHook(GUIGraphicsContext.form.Handle);
-                    rirki.KeyDown += rawInput_KeyDown;
+                    RawInputHook rawInputHook = new RawInputHook(GUIGraphicsContext.form.Handle);
+                    rawInputHook.KeyDown += rawInput_KeyDown;
                 }
                 catch
                 {
