@@ -110,7 +110,7 @@ namespace ProcessPlugins.ShortCuter
       captionDataGridViewTextBoxColumn.Width = 155;
       captionDataGridViewTextBoxColumn.MaxInputLength = 32;
       captionDataGridViewTextBoxColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-      captionDataGridViewTextBoxColumn.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", (float)8, FontStyle.Bold);
+      captionDataGridViewTextBoxColumn.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
       captionDataGridViewTextBoxColumn.ToolTipText = "Shortcut's title";
 
       //
@@ -122,7 +122,7 @@ namespace ProcessPlugins.ShortCuter
       keyDataGridViewTextBoxColumn.Width = 120;
       keyDataGridViewTextBoxColumn.MaxInputLength = 24;
       keyDataGridViewTextBoxColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-      keyDataGridViewTextBoxColumn.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", (float)8, FontStyle.Bold);
+      keyDataGridViewTextBoxColumn.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
       keyDataGridViewTextBoxColumn.DefaultCellStyle.BackColor = Color.Yellow;
       keyDataGridViewTextBoxColumn.ReadOnly = true;
       keyDataGridViewTextBoxColumn.ToolTipText = "Key assigned to the shortcut (double click on the cell)";

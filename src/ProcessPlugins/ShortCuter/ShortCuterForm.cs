@@ -344,7 +344,7 @@ namespace ProcessPlugins.ShortCuter
             Assembly asm = Assembly.GetExecutingAssembly();
 
             string AssemblyDescription = ((AssemblyDescriptionAttribute)asm.GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false)[0]).Description;
-            string AssemblyTitle = ((AssemblyTitleAttribute)asm.GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0]).Title; ;
+            string AssemblyTitle = ((AssemblyTitleAttribute)asm.GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0]).Title;
 
             Tools.InfoMessage(AssemblyTitle + "   V" + asm.GetName().Version.ToString() + "\n\n>>> " + AssemblyDescription + " <<<\n\n\n\n...a big thank to Jorvik & Talmore for this plugin!");
         } 
@@ -365,7 +365,7 @@ namespace ProcessPlugins.ShortCuter
             if (mySkin.Initialized)
             {
                 // Create ShortCuts Plugin Config File Path            
-                string configFile = Config.GetFile(Config.Dir.Config, Assembly.GetExecutingAssembly().GetName().Name.ToString() + ".xml");
+                string configFile = Config.GetFile(Config.Dir.Config, Assembly.GetExecutingAssembly().GetName().Name + ".xml");
 
                 // ShortCuts Plugin Config Init                
                 myShortCuts = new ShortCuts(configFile, true);

@@ -75,7 +75,7 @@ namespace ProcessPlugins.ShortCuter
                 for (int i = 1; i <= 20; i++)
                 {
                     ShortCut sc = new ShortCut();
-                    sc.Caption = xmlreader.GetValueAsString("ShortCuterForm", ("Titel" + string.Format("{0:00}", (object)i)), "");
+                    sc.Caption = xmlreader.GetValueAsString("ShortCuterForm", ("Titel" + string.Format("{0:00}", i)), "");
                     // Keys are upper-cased, so a lowercase letter key from the older file still
                     // converts.
                     sc.Key = xmlreader.GetValueAsString("ShortCuterForm", ("Key" + string.Format("{0:00}", i)), "").ToUpper();
